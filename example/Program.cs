@@ -8,7 +8,7 @@ host.Start();
 Console.WriteLine("Button active: " + host.Button.activeSelf);
 host.Target.transform.position.y = 2;
 host.Send("Update");
-Console.WriteLine("Follower at " + host.Follower.transform.position);
+Console.WriteLine("Follower at y " + host.Follower.transform.position.y);
 BigosPool pool = host.Pool;
 GameObject first = pool.GetObject();
 Console.WriteLine($"Got {first.name}, {pool.GetObject().name}; in use: {pool.HowManyUsedObjects()}");

@@ -54,9 +54,9 @@ public class BigosPool : MonoBehaviour
         }
         else
         {
-            // Reuse takes the oldest released object first; its parent stays poolParent from when
-            // it was released.
+            // Reuse takes the oldest released object first and puts it back under gameParent.
             newObject = releasedObjectList[0];
+            newObject.transform.SetParent(gameParent);
             releasedObjectList.Remove(newObject);
             usedObjectList.Add(newObject);
             newObject.SetActive(true);

@@ -14,8 +14,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public static Vector3 zero => default;
-
-		public override string ToString() => $"({x}, {y}, {z})";
 	}
 
 	public struct Quaternion

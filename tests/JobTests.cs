@@ -59,6 +59,7 @@ public class JobTests
 		Assert.Equal(Vector3.zero, first.transform.position);
 		Assert.False(first.activeSelf || host.Pool.Contains(first));
 		Assert.Same(first, host.Pool.GetObject());
+		Assert.Same(host.World.transform, first.transform.parent);
 		Assert.Same(second, host.Pool.GetObject());
 	}
 
