@@ -43,7 +43,7 @@ public class BigosPool : MonoBehaviour
 
         if (releasedObjectList.Count == 0)
         {
-            newObject = (GameObject)Instantiate(prefab, gameParent);
+            newObject = Instantiate(prefab, gameParent);
             newObject.transform.localPosition = Vector3.zero;
             allObjects.Add(newObject);
             // Numbering follows allObjects.Count after the add, so the first copy is suffixed "
