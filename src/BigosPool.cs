@@ -46,8 +46,8 @@ public class BigosPool : MonoBehaviour
             newObject = Instantiate(prefab, gameParent);
             newObject.transform.localPosition = Vector3.zero;
             allObjects.Add(newObject);
-            // Numbering follows allObjects.Count after the add, so the first copy is suffixed "
-            // 1", the second " 2".
+            // Numbering follows allObjects.Count after the add, so the first copy is suffixed " 1",
+            // the second " 2".
             newObject.name = prefab.name + " " + allObjects.Count;
             usedObjectList.Add(newObject);
             newObject.SetActive(true);
